@@ -1,0 +1,9 @@
+namespace fenmeLin
+{
+    struct MoranSamplePoint
+    {
+        public double x;
+        public double y;
+        public double z;
+    }
+}

@@ -1,0 +1,9 @@
+namespace KernelDensityEstimation
+{
+    struct SamplePoint
+    {
+        public double x;
+        public double y;
+        public double z;
+    }
+}
