@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using Manifold.Interop;
 using Manifold.Interop.Scripts;
 using System.Xml;
+using System.Text.RegularExpressions;
 using Microsoft.Win32;
 
 namespace fenmeLin
@@ -357,6 +358,35 @@ namespace fenmeLin
 			writer.Close();
 		}
 
+		private void btnSave_Click(object sender, System.EventArgs e)
+		{
+			SaveFileDialog saveFileDialog1 = new SaveFileDialog();
+			saveFileDialog1.DefaultExt = "xml";
+			saveFileDialog1.Filter = "XML Files|*.xml";
+			saveFileDialog1.FilterIndex = 1;
+
+			if (saveFileDialog1.ShowDialog() == DialogResult.OK)
+			{
+				SaveViews(pDoc.ViewSet, saveFileDialog1.FileName);
+			}
+			saveFileDialog1.Dispose();
+		}
+
+		private void btnOpen_Click(object sender, System.EventArgs e)
+		{
+			OpenFileDialog openFileDialog1 = new OpenFileDialog();
+			openFileDialog1.DefaultExt = "xml";
+			openFileDialog1.Filter = "XML Files|*.xml";
+			openFileDialog1.FilterIndex = 1;
+
+			if (openFileDialog1.ShowDialog() == DialogResult.OK)
+			{
+				ViewSet vs = pDoc.ViewSet;
+				LoadViews(ref pApp, ref vs, openFileDialog1.FileName);
+			}
+			openFileDialog1.Dispose();
+		}
+
 		private void ExecuteSQL()
 		{
 			string pQueryUID = Guid.NewGuid().ToString();
@@ -411,6 +441,44 @@ namespace fenmeLin
 			}
 			tbSearchResults.Text = string.Empty;
 			Search();
+		}
+
+		private void Search()
+		{
+			string pattern = cbRegularExpression.Checked ? tbSearch.Text : Regex.Escape(tbSearch.Text);
+			if (cbBounded.Checked)
+				pattern = @"\b" + pattern + @"\b";
+			Regex regex = new Regex(pattern, cbIgnoreCase.Checked ? RegexOptions.IgnoreCase : RegexOptions.None);
+
+			StringBuilder results = new StringBuilder();
+			int hits = 0;
+			foreach (Manifold.Interop.Component cmp in pCompset)
+			{
+				if (cmp.Type != ComponentType.ctDrawing)
+					continue;
+				Table table = (Table)((Drawing)cmp).OwnedTable;
+				foreach (Record rec in table.RecordSet)
+				{
+					bool found = false;
+					foreach (Column column in table.ColumnSet)
+					{
+						bool searched = column.IsIntrinsic() ? cbIntrinsic.Checked : column.IsTypeString() || cbOther.Checked;
+						if (!searched)
+							continue;
+						string value = rec._GetDataText(column.Name);
+						if (regex.IsMatch(value))
+						{
+							results.AppendFormat("{0} [{1}] {2}: {3}\r\n", cmp.Name, rec._GetDataText("ID"), column.Name, value);
+							hits++;
+							found = true;
+						}
+					}
+					if (cbSelectTableRows.Checked)
+						rec["Selection (I)"] = found;
+				}
+			}
+			results.AppendFormat("{0} hit(s) found.", hits);
+			tbSearchResults.Text = results.ToString();
 		}
 
 		private void btnPayPal_Click(object sender, System.EventArgs e)

@@ -209,8 +209,11 @@ namespace fenmeLin
                         lblActiveComponent.Text = "Active component: " + pActiveComponent.Name;
                         lblActiveWindow.Text = "Active window: " + pActiveWindow.Component.Name;
 
-                        FillKDEWeightVarList();
-                        FillColVarList();
+                        if (pActiveComponent.Type == ComponentType.cmpDrawing)
+                        {
+                            FillKDEWeightVarList();
+                            FillColVarList();
+                        }
 
                         InitMoranVars();
 

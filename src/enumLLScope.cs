@@ -1,0 +1,4 @@
+namespace fenmeLin
+{
+    enum enumLLScope { LLSWhole, LLSSelection }
+}
