@@ -5,7 +5,7 @@ namespace fenmeLin
         private int[][] map;
         public int[] mapColors;
 
-        private int availableColors;
+        private int availableColors = 4;
 
         public void CreateMap(int numberOfCountries)
         {
@@ -17,8 +17,6 @@ namespace fenmeLin
                 mapColors[i] = 0;
                 map[i] = new int[0];
             }
-
-            availableColors = 4;
         }
 
         public void SetAdjacency(int country, int[] neighbours)

@@ -24,7 +24,7 @@ namespace ManifoldHost
         }
     }
 
-    class HostForm : Form
+    public class HostForm : Form
     {
         readonly Manifold.Interop.Application app;
         readonly Document document;
@@ -104,7 +104,7 @@ namespace ManifoldHost
         }
     }
 
-    static class DocumentFile
+    public static class DocumentFile
     {
         public static Document Load(Manifold.Interop.Application app, string path)
         {
