@@ -358,33 +358,32 @@ namespace fenmeLin
 			writer.Close();
 		}
 
+		private string AskViewsFileName(FileDialog fileDialog)
+		{
+			fileDialog.DefaultExt = "xml";
+			fileDialog.Filter = "XML Files|*.xml";
+			fileDialog.FilterIndex = 1;
+
+			string fileName = fileDialog.ShowDialog() == DialogResult.OK ? fileDialog.FileName : null;
+			fileDialog.Dispose();
+			return fileName;
+		}
+
 		private void btnSave_Click(object sender, System.EventArgs e)
 		{
-			SaveFileDialog saveFileDialog1 = new SaveFileDialog();
-			saveFileDialog1.DefaultExt = "xml";
-			saveFileDialog1.Filter = "XML Files|*.xml";
-			saveFileDialog1.FilterIndex = 1;
-
-			if (saveFileDialog1.ShowDialog() == DialogResult.OK)
-			{
-				SaveViews(pDoc.ViewSet, saveFileDialog1.FileName);
-			}
-			saveFileDialog1.Dispose();
+			string fileName = AskViewsFileName(new SaveFileDialog());
+			if (fileName != null)
+				SaveViews(pDoc.ViewSet, fileName);
 		}
 
 		private void btnOpen_Click(object sender, System.EventArgs e)
 		{
-			OpenFileDialog openFileDialog1 = new OpenFileDialog();
-			openFileDialog1.DefaultExt = "xml";
-			openFileDialog1.Filter = "XML Files|*.xml";
-			openFileDialog1.FilterIndex = 1;
-
-			if (openFileDialog1.ShowDialog() == DialogResult.OK)
+			string fileName = AskViewsFileName(new OpenFileDialog());
+			if (fileName != null)
 			{
 				ViewSet vs = pDoc.ViewSet;
-				LoadViews(ref pApp, ref vs, openFileDialog1.FileName);
+				LoadViews(ref pApp, ref vs, fileName);
 			}
-			openFileDialog1.Dispose();
 		}
 
 		private void ExecuteSQL()

@@ -55,13 +55,9 @@ namespace Manifold.Interop.Scripts
         public event WindowActivatedEventHandler WindowActivated;
 
         public void RaiseAddinLoaded(Document document) => AddinLoaded?.Invoke(this, new DocumentEventArgs(document));
-        public void RaiseDocumentClosed(Document document) => DocumentClosed?.Invoke(this, new DocumentEventArgs(document));
-        public void RaiseDocumentCreated(Document document) => DocumentCreated?.Invoke(this, new DocumentEventArgs(document));
         public void RaiseDocumentOpened(Document document) => DocumentOpened?.Invoke(this, new DocumentEventArgs(document));
         public void RaiseComponentsAdded(Document document) => ComponentsAdded?.Invoke(this, new DocumentEventArgs(document));
         public void RaiseComponentsRemoved(Document document) => ComponentsRemoved?.Invoke(this, new DocumentEventArgs(document));
-        public void RaiseComponentNameChanged(Component component) => ComponentNameChanged?.Invoke(this, new ComponentEventArgs(component));
-        public void RaiseComponentDataChanged(Component component) => ComponentDataChanged?.Invoke(this, new ComponentEventArgs(component));
         public void RaiseWindowActivated(Window window) => WindowActivated?.Invoke(this, new WindowEventArgs(window));
     }
 }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
+using System.Linq;
 
 namespace KernelDensityEstimation
 {
@@ -28,35 +29,27 @@ namespace KernelDensityEstimation
 
         public double OffsetX
         {
-            get { return -Highest(p => -p.x) - Radius; }
+            get { return samples.Min(p => p.x) - Radius; }
         }
 
         public double OffsetY
         {
-            get { return -Highest(p => -p.y) - Radius; }
+            get { return samples.Min(p => p.y) - Radius; }
         }
 
         public int GridWidth
         {
-            get { return Cells(Highest(p => p.x) + Highest(p => -p.x)); }
+            get { return Cells(samples.Max(p => p.x) - samples.Min(p => p.x)); }
         }
 
         public int GridHeight
         {
-            get { return Cells(Highest(p => p.y) + Highest(p => -p.y)); }
-        }
-
-        private double Highest(Func<SamplePoint, double> f)
-        {
-            double m = double.MinValue;
-            foreach (SamplePoint p in samples)
-                m = Math.Max(m, f(p));
-            return m;
+            get { return Cells(samples.Max(p => p.y) - samples.Min(p => p.y)); }
         }
 
         private int Cells(double extent)
         {
-            return samples.Count == 0 ? 0 : (int)Math.Ceiling((extent + 2 * Radius) / CellSize);
+            return (int)Math.Ceiling((extent + 2 * Radius) / CellSize);
         }
 
         private double Kernel(double u)
