@@ -44,7 +44,7 @@ namespace Manifold.Interop
                 .OrderBy(r => (double)r._GetData("X (I)")).ThenBy(r => (int)r._GetData("ID")).ToList();
             Table = new Table(Document, Name);
             if (match.Groups[4].Success)
-                RunAdjacency(match, rows.Where(r => r.Object.Type == ObjectType.ObjectTypeArea).ToList());
+                RunAdjacency(match, rows);
             else
             {
                 Column column = drawing.OwnedTable.ColumnSet[match.Groups[1].Value];
@@ -54,18 +54,18 @@ namespace Manifold.Interop
             }
         }
 
-        void RunAdjacency(Match match, List<Record> areas)
+        void RunAdjacency(Match match, List<Record> objects)
         {
             List<string> ids = Regex.Matches(match.Groups[4].Value, @"""([^""]*)""").Cast<Match>().Select(m => m.Groups[1].Value).ToList();
             Table.ColumnSet.Add(new Column { Name = match.Groups[1].Value, Type = ColumnType.ctString });
             foreach (string id in ids)
                 Table.ColumnSet.Add(new Column { Name = id, Type = ColumnType.ctInteger });
-            foreach (Record area in areas.Where(a => areas.Any(b => Touches(a, b))))
-                AddRow(new object[] { area._GetDataText("ID") }.Concat(ids.Select(id => (object)areas.Count(b => b._GetDataText("ID") == id && Touches(area, b)))).ToArray());
+            foreach (Record o in objects)
+                AddRow(new object[] { o._GetDataText("ID") }.Concat(ids.Select(id => (object)objects.Count(b => b._GetDataText("ID") == id && Touches(o, b)))).ToArray());
         }
 
         static bool Touches(Record a, Record b) =>
-            a != b && a.Object.Geom.Points.Any(p => b.Object.Geom.Points.Any(q => p.X == q.X && p.Y == q.Y));
+            a.Object.Geom.Points.Any(p => b.Object.Geom.Points.Any(q => p.X == q.X && p.Y == q.Y));
 
         void AddRow(params object[] values)
         {

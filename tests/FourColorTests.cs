@@ -8,15 +8,19 @@ namespace melsaviaTools.Tests
 {
     public class FourColorTests
     {
-        [Fact]
-        public void GoColoursTouchingAreasDifferently()
+        [Theory]
+        [InlineData(0)]
+        [InlineData(1)]
+        public void GoColoursTouchingAreasDifferently(int scope)
         {
             using (Host host = new Host(Host.Example))
             {
+                host.Get<ComboBox>("cbxScopeColor").SelectedIndex = scope;
                 host.Click("btnGo");
 
-                Object[] areas = host.Drawing("Parcels").ObjectSet.ToArray();
+                Object[] areas = host.Drawing("Parcels").ObjectSet.Where(o => scope == 0 || o.Record.IsSelected()).ToArray();
                 Assert.All(areas, a => Assert.InRange((int)a.Record["Color"], 1, 4));
+                Assert.Equal(scope == 0 ? 9 : 3, areas.Length);
                 foreach (Object a in areas)
                     foreach (Object b in areas.Where(b => b != a && Touch(a, b)))
                         Assert.NotEqual(a.Record["Color"], b.Record["Color"]);

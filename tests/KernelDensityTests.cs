@@ -56,6 +56,7 @@ namespace melsaviaTools.Tests
         {
             using (Host host = new Host(Host.Example))
             {
+                host.Get<ComboBox>("cbxScope").SelectedIndex = 1;
                 Assert.Equal("No points found in this drawing / selection.", host.ClickForMessage("btnCreate"));
                 Assert.Empty(host.Doc.ComponentSet.OfType<Surface>());
             }
