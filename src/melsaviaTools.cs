@@ -39,11 +39,13 @@ namespace fenmeLin
 					cbxScopeColor.SelectedIndex == 1 ? "where [Selection (I)] = true" : "" });
 				pQuery.RunEx(true);
 				string oinlist = " IN (";
+				List<int> colidlookup = new List<int>();
 				foreach (Record rec in pQuery.Table.RecordSet)
 				{
 					oinlist += string.Format("\"{0}\",", rec._GetDataText("ID"));
+					colidlookup.Add(int.Parse(rec._GetDataText("ID")));
 				}
-				oinlist = oinlist.Substring(0, oinlist.Length - 1);
+				oinlist = oinlist.TrimEnd(',');
 				oinlist += ")";
 
 				pQuery.Text = string.Format(@"
@@ -76,20 +78,21 @@ namespace fenmeLin
 					recidlookup.Add(int.Parse(rec._GetDataText("van")));
 				}
 
-				pColMap.CreateMap(rccount);
+				pColMap.CreateMap(colidlookup.Count);
 
 				for (int i = 0; i < rccount; i++)
 				{
 					List<int> adj = new List<int>();
+					int k = colidlookup.IndexOf(recidlookup[i]);
 					// builg adjacency list for 'this'
-					for (int j = 0; j < rccount; j++)
+					for (int j = 0; j < colidlookup.Count; j++)
 					{
-						int t = (int)((Manifold.Interop.Record)pQuery.Table.RecordSet[i])._GetDataByIndex(j + 1);
-						if (i != j)
+						int t = Convert.ToInt32(((Manifold.Interop.Record)pQuery.Table.RecordSet[i])._GetDataByIndex(j + 1));
+						if (k != j)
 							if (t == 1)
 								adj.Add(j);
 					}
-					pColMap.SetAdjacency(i, adj.ToArray());
+					pColMap.SetAdjacency(k, adj.ToArray());
 				}
 
 				InformUser("Searching solution...");
@@ -104,7 +107,7 @@ namespace fenmeLin
 					{
 						Record rc = o.Record;
 						int oin = int.Parse(rc._GetDataText("ID"));
-						int rcidx = recidlookup.IndexOf(oin);
+						int rcidx = colidlookup.IndexOf(oin);
 						rc._PutData(cbxColVar.Text, pColMap.mapColors[rcidx]);
 						qrs++;
 					}

@@ -21,7 +21,7 @@ namespace Manifold.Interop
             @"^\s*transform\s+count\(\*\)\s+select\s+CStr\(\[G1\]\.\[ID\]\)\s+(\w+)\s+from\s+\[([^\]]+)\]\s+G1\s*,\s*\[\2\]\s+G2\s+" +
             @"where\s+Touches\(\[G1\]\.\[ID\]\s*,\s*\[G2\]\.\[ID\]\)\s*" +
             @"(and\s+\[G1\]\.\[Selection \(I\)\]\s*=\s*true\s+and\s+\[G2\]\.\[Selection \(I\)\]\s*=\s*true\s*)?" +
-            @"group\s+by\s+\[G1\]\.\[X \(I\)\]\s*,\s*CStr\(\[G1\]\.\[ID\]\)\s+pivot\s+\[G2\]\.\[ID\]\s+in\s*\(((\s*""[^""]*""\s*,?)+)\)\s*$",
+            @"group\s+by\s+\[G1\]\.\[X \(I\)\]\s*,\s*CStr\(\[G1\]\.\[ID\]\)\s+pivot\s+\[G2\]\.\[ID\]\s+in\s*\(((\s*""[^""]*""\s*,?)*)\)\s*$",
             RegexOptions.IgnoreCase);
 
         internal Query(Document document, string name) : base(document, name, ComponentType.ctQuery) { }
@@ -60,12 +60,14 @@ namespace Manifold.Interop
             Table.ColumnSet.Add(new Column { Name = match.Groups[1].Value, Type = ColumnType.ctString });
             foreach (string id in ids)
                 Table.ColumnSet.Add(new Column { Name = id, Type = ColumnType.ctInteger });
-            foreach (Record o in objects)
-                AddRow(new object[] { o._GetDataText("ID") }.Concat(ids.Select(id => (object)objects.Count(b => b._GetDataText("ID") == id && Touches(o, b)))).ToArray());
+            // A row for each object that touches another, grouped (so ordered) by X and the ID as text; a cell
+            // where it touches no object of that ID is empty.
+            foreach (Record o in objects.Where(o => objects.Any(b => Touches(o, b))).OrderBy(o => (double)o._GetData("X (I)")).ThenBy(o => o._GetDataText("ID"), StringComparer.Ordinal))
+                AddRow(new object[] { o._GetDataText("ID") }.Concat(ids.Select(id => objects.Any(b => b._GetDataText("ID") == id && Touches(o, b)) ? (object)1 : null)).ToArray());
         }
 
         static bool Touches(Record a, Record b) =>
-            a.Object.Geom.Points.Any(p => b.Object.Geom.Points.Any(q => p.X == q.X && p.Y == q.Y));
+            a != b && a.Object.Geom.Points.Any(p => b.Object.Geom.Points.Any(q => p.X == q.X && p.Y == q.Y));
 
         void AddRow(params object[] values)
         {

@@ -27,6 +27,20 @@ namespace melsaviaTools.Tests
             }
         }
 
+        [Fact]
+        public void GoWithNothingSelectedColoursNothing()
+        {
+            using (Host host = new Host(Host.Example))
+            {
+                foreach (Object o in host.Drawing("Parcels").ObjectSet)
+                    o.Record["Selection (I)"] = false;
+                host.Get<ComboBox>("cbxScopeColor").SelectedIndex = 1;
+                host.Click("btnGo");
+
+                Assert.All(host.Drawing("Parcels").ObjectSet, o => Assert.Equal(0, o.Record["Color"]));
+            }
+        }
+
         static bool Touch(Object a, Object b)
         {
             return a.Geom.BranchSet[0].PointSet.Any(p => b.Geom.BranchSet[0].PointSet.Any(q => p.X == q.X && p.Y == q.Y));
