@@ -45,6 +45,7 @@ namespace melsaviaTools.Tests
                 (double x, double y) top = Highest(surface);
                 Assert.Contains(host.Drawing("Shops").ObjectSet, o => Math.Abs(o.Geom.Center.X - top.x) <= 0.25 && Math.Abs(o.Geom.Center.Y - top.y) <= 0.25);
 
+                host.Drawing("Shops").ObjectSet.Last().Record["Weight"] = null;
                 Surface weighted = Create(host, "Weight");
                 Assert.EndsWith("Weight variable: Weight", weighted.Note);
                 Assert.Equal((4.75, 4.75), Highest(weighted));

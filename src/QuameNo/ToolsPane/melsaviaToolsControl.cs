@@ -618,7 +618,7 @@ namespace fenmeLin
 
                                 dWeight = 1;
                             else
-                                dWeight = double.Parse(pObj.Record._GetDataText(cbxWeightVar.Text));
+                                double.TryParse(pObj.Record._GetDataText(cbxWeightVar.Text), out dWeight);
                             sWeightVarName = cbxWeightVar.Text;
 
 
