@@ -71,5 +71,9 @@ namespace OSGeo.GDAL
         public void FlushCache()
         {
         }
+
+        public void Dispose()
+        {
+        }
     }
 }

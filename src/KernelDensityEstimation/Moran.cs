@@ -39,6 +39,7 @@ namespace fenmeLin
 					// The handed values are taken as the neighbour relation: nonzero is a neighbour.
 					return d != 0 ? 1 : 0;
 				default:
+					// Inverse distance (squared): CalculateMoransI hands the inverted distances, the weights themselves.
 					return d;
 			}
 		}

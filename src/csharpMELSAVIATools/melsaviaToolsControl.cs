@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
+using System.Globalization;
 using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
@@ -85,7 +86,7 @@ namespace fenmeLin
 					break;
 			}
 
-			nudMoranDistanceBand.Enabled = (cbxMoranSpatialRelationship.SelectedIndex < 3);
+			nudMoranDistanceBand.Enabled = (cbxMoranSpatialRelationship.SelectedIndex < 4);
 		}
 
 		void btnMoranCalculate_Click(object sender, EventArgs e)
@@ -131,7 +132,7 @@ namespace fenmeLin
 
 				foreach(Manifold.Interop.Object o in oset)
 				{
-					if(o.Type == ObjectType.objPoint)
+					if(o.Type == ObjectType.objPoint || o.Type == ObjectType.ObjectTypeArea)
 					{
 						Manifold.Interop.Point p = o.Geom.Center;
 						double val = double.Parse(o.Record._GetData(cbxMoranVariable.Text).ToString());
@@ -163,7 +164,7 @@ namespace fenmeLin
 	                            , [{0}] B
                             ) Z
                             GROUP BY
-	                            CStr(start)
+	                            start, CStr(start)
                             PIVOT finish
                 "
                     , drawingComponent.Name
@@ -365,7 +366,7 @@ namespace fenmeLin
 				case "ValueTypeFloat32":   // 32 bit floating-point
 					gdalType = "Float32";
 					gdalBytes = 4;
-					missingvalue = float.MinValue.ToString();
+					missingvalue = float.MinValue.ToString(CultureInfo.InvariantCulture);
 					break;
 
 				// Floats Spalte 64
@@ -464,7 +465,7 @@ namespace fenmeLin
 
 			System.IO.StreamWriter sw = System.IO.File.CreateText(vtempfile);
 			sw.WriteLine("<VRTDataset rasterXSize=\"" + sur_x + "\" rasterYSize=\"" + sur_y + "\">");
-			sw.WriteLine("<GeoTransform>" + geoTransform[0] + "," + geoTransform[1] + "," + geoTransform[2] + "," + geoTransform[3] + "," + geoTransform[4] + "," + geoTransform[5] + "</GeoTransform>");
+			sw.WriteLine(String.Format(CultureInfo.InvariantCulture, "<GeoTransform>{0},{1},{2},{3},{4},{5}</GeoTransform>", geoTransform[0], geoTransform[1], geoTransform[2], geoTransform[3], geoTransform[4], geoTransform[5]));
 			sw.WriteLine("<SRS>" + cs.ToTextWKT() + "</SRS>"); // projection
 
 			// VRT Rasterbands
@@ -515,6 +516,8 @@ namespace fenmeLin
 			// Close the datasources
 			inDataset.FlushCache();
 			outDataset.FlushCache();
+			inDataset.Dispose();
+			outDataset.Dispose();
 		}
 
 		private void btnGDALExport_Click(object sender, EventArgs e)
@@ -544,11 +547,12 @@ namespace fenmeLin
 				InformUser("Processing GDAL VRT to GeoTIFF ... ");
 
 				string currentpath = System.Environment.GetEnvironmentVariable("path");
-				currentpath += @";C:\Program Files (x86)\FWTools2.4.7\bin\";
-				System.Environment.SetEnvironmentVariable("path", currentpath, EnvironmentVariableTarget.Machine);
+				if(!(currentpath ?? "").Contains("FWTools2.4.7"))
+					currentpath += @";C:\Program Files (x86)\FWTools2.4.7\bin\";
+				System.Environment.SetEnvironmentVariable("path", currentpath);
 
 
-				MessageBox.Show(System.Environment.GetEnvironmentVariable("path", EnvironmentVariableTarget.Machine), "Titel");
+				MessageBox.Show(System.Environment.GetEnvironmentVariable("path"), "Titel");
 
 				Gdal.AllRegister();
 
@@ -569,6 +573,8 @@ namespace fenmeLin
 				// Close the datasources
 				inDataset.FlushCache();
 				outDataset.FlushCache();
+				inDataset.Dispose();
+				outDataset.Dispose();
 			}
 		}
 
