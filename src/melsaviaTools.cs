@@ -16,7 +16,7 @@ namespace fenmeLin
 	{
 		private void btnGo_Click(object sender, System.EventArgs e)
 		{
-			if (pActiveComponent == null || pActiveComponent.Type!=ComponentType.ctDrawing)
+			if (pActiveComponent == null || pActiveComponent.Type!=ComponentType.ComponentDrawing)
 			{
 				System.Windows.Forms.MessageBox.Show("Wrong component. This function operates only on drawings.", "Error");
 				return;
@@ -42,8 +42,8 @@ namespace fenmeLin
 				List<int> colidlookup = new List<int>();
 				foreach (Record rec in pQuery.Table.RecordSet)
 				{
-					oinlist += string.Format("\"{0}\",", rec._GetDataText("ID"));
-					colidlookup.Add(int.Parse(rec._GetDataText("ID")));
+					oinlist += string.Format("\"{0}\",", rec.get_DataText("ID"));
+					colidlookup.Add(int.Parse(rec.get_DataText("ID")));
 				}
 				oinlist = oinlist.TrimEnd(',');
 				oinlist += ")";
@@ -75,7 +75,7 @@ namespace fenmeLin
 				List<int> recidlookup = new List<int>(rccount);
 				foreach (Manifold.Interop.Record rec in pQuery.Table.RecordSet)
 				{
-					recidlookup.Add(int.Parse(rec._GetDataText("van")));
+					recidlookup.Add(int.Parse(rec.get_DataText("van")));
 				}
 
 				pColMap.CreateMap(colidlookup.Count);
@@ -87,7 +87,7 @@ namespace fenmeLin
 					// builg adjacency list for 'this'
 					for (int j = 0; j < colidlookup.Count; j++)
 					{
-						int t = Convert.ToInt32(((Manifold.Interop.Record)pQuery.Table.RecordSet[i])._GetDataByIndex(j + 1));
+						int t = Convert.ToInt32(((Manifold.Interop.Record)pQuery.Table.RecordSet[i]).get_Data(j + 1));
 						if (k != j)
 							if (t == 1)
 								adj.Add(j);
@@ -106,9 +106,9 @@ namespace fenmeLin
 					foreach (Manifold.Interop.Object o in pObjectSet)
 					{
 						Record rc = o.Record;
-						int oin = int.Parse(rc._GetDataText("ID"));
+						int oin = int.Parse(rc.get_DataText("ID"));
 						int rcidx = colidlookup.IndexOf(oin);
-						rc._PutData(cbxColVar.Text, pColMap.mapColors[rcidx]);
+						rc.set_Data(cbxColVar.Text, pColMap.mapColors[rcidx]);
 						qrs++;
 					}
 				}
@@ -178,7 +178,7 @@ namespace fenmeLin
                         Manifold.Interop.Point p = pApp.NewPoint((double)wpt.lon, (double)wpt.lat);
                         pPointSet = pApp.NewPointSet();
                         pPointSet.Add(p);
-                        Geom pGeom = pApp.NewGeom(GeomType.geomPoints, pPointSet);
+                        Geom pGeom = pApp.NewGeom(GeomType.GeomPoint, pPointSet);
                         pWayPointsDrawing.ObjectSet.Add(pGeom);
                         RecordSet RS = pWayPointsTable.RecordSet;
                         Record newRecord = RS[RS.Count - 1];
@@ -231,7 +231,7 @@ namespace fenmeLin
                                 {
                                     PointSet ppsingle = pApp.NewPointSet();
                                     ppsingle.Add(p);
-                                    Geom pGeomPoint = pApp.NewGeom(GeomType.geomPoints, ppsingle);
+                                    Geom pGeomPoint = pApp.NewGeom(GeomType.GeomPoint, ppsingle);
                                     pTracksDrawing.ObjectSet.Add(pGeomPoint);
                                     RecordSet pointRS = pTracksTable.RecordSet;
                                     Record pointRecord = pointRS[pointRS.Count - 1];
@@ -245,7 +245,7 @@ namespace fenmeLin
                                         pointRecord["Symbol"] = trackPoint.sym;
                                 }
                             }
-                            Geom pGeom = pApp.NewGeom(GeomType.geomPolylines, pPointSet);
+                            Geom pGeom = pApp.NewGeom(GeomType.GeomLine, pPointSet);
                             pTracksDrawing.ObjectSet.Add(pGeom);
                             RecordSet RS = pTracksTable.RecordSet;
                             Record newRecord = RS[RS.Count - 1];
@@ -290,7 +290,7 @@ namespace fenmeLin
                             {
                                 PointSet ppsingle = pApp.NewPointSet();
                                 ppsingle.Add(p);
-                                Geom pGeomPoint = pApp.NewGeom(GeomType.geomPoints, ppsingle);
+                                Geom pGeomPoint = pApp.NewGeom(GeomType.GeomPoint, ppsingle);
                                 pRoutesDrawing.ObjectSet.Add(pGeomPoint);
                                 RecordSet pointRS = pRoutesTable.RecordSet;
                                 Record pointRecord = pointRS[pointRS.Count - 1];
@@ -304,7 +304,7 @@ namespace fenmeLin
                                     pointRecord["Symbol"] = routePoint.sym;
                             }
                         }
-                        Geom pGeom = pApp.NewGeom(GeomType.geomPolylines, pPointSet);
+                        Geom pGeom = pApp.NewGeom(GeomType.GeomLine, pPointSet);
                         pRoutesDrawing.ObjectSet.Add(pGeom);
                         RecordSet RS = pRoutesTable.RecordSet;
                         Record newRecord = RS[RS.Count - 1];
@@ -456,7 +456,7 @@ namespace fenmeLin
 			int hits = 0;
 			foreach (Manifold.Interop.Component cmp in pCompset)
 			{
-				if (cmp.Type != ComponentType.ctDrawing)
+				if (cmp.Type != ComponentType.ComponentDrawing)
 					continue;
 				Table table = (Table)((Drawing)cmp).OwnedTable;
 				foreach (Record rec in table.RecordSet)
@@ -467,10 +467,10 @@ namespace fenmeLin
 						bool searched = column.IsIntrinsic() ? cbIntrinsic.Checked : column.IsTypeString() || cbOther.Checked;
 						if (!searched)
 							continue;
-						string value = rec._GetDataText(column.Name);
+						string value = rec.get_DataText(column.Name);
 						if (regex.IsMatch(value))
 						{
-							results.AppendFormat("{0} [{1}] {2}: {3}\r\n", cmp.Name, rec._GetDataText("ID"), column.Name, value);
+							results.AppendFormat("{0} [{1}] {2}: {3}\r\n", cmp.Name, rec.get_DataText("ID"), column.Name, value);
 							hits++;
 							found = true;
 						}
@@ -498,7 +498,7 @@ namespace fenmeLin
 
 			foreach (Manifold.Interop.Component cmp in pCompset)
 			{
-				if (cmp.Type==ComponentType.ctLabels)
+				if (cmp.Type==ComponentType.ComponentLabels)
 				{
 					Labels labels = (Labels)cmp;
 					Drawing owner = (Drawing)labels.Owner;
@@ -543,7 +543,7 @@ namespace fenmeLin
 		}
 		private void EnableLineLabeler()
 		{
-			if (pActiveComponent!=null && pActiveComponent.Type==ComponentType.ctLabels)
+			if (pActiveComponent!=null && pActiveComponent.Type==ComponentType.ComponentLabels)
 			{
 				Labels labels = (Labels)pActiveComponent;
 				EnableLineLabeler(true);
@@ -636,15 +636,15 @@ namespace fenmeLin
 
 		private void LineLabelerComputeString(Record rec)
 		{
-			int offset = (int)rec._GetData("CharacterOffset");
-			int count = (int)rec._GetData("CharacterCount");
-			string orig = rec._GetDataText("OriginalLabelText");
+			int offset = (int)rec.get_Data("CharacterOffset");
+			int count = (int)rec.get_Data("CharacterCount");
+			string orig = rec.get_DataText("OriginalLabelText");
 
 			orig=ExtendString(RotatedString(orig, offset), count);
 			if (cbxAddDot.Checked)
 				if (orig.Length==0 || orig.Substring(orig.Length-1, 1)!="•")
 					orig+="•";
-			rec._PutData(cbxLineLabelerLabelTextField.Text, orig);
+			rec.set_Data(cbxLineLabelerLabelTextField.Text, orig);
 		}
 		#endregion LineLabeler
 

@@ -26,7 +26,7 @@ namespace fenmeLin
 
 		void InitMoranVars()
 		{
-			if(pActiveComponent.Type == ComponentType.cmpDrawing)
+			if(pActiveComponent.Type == ComponentType.ComponentDrawing)
 			{
 				FillMoranVarList();
 			}
@@ -94,7 +94,7 @@ namespace fenmeLin
 			if(pActiveComponent == null)
 				return;
 
-			if(pActiveComponent.Type != ComponentType.cmpDrawing)
+			if(pActiveComponent.Type != ComponentType.ComponentDrawing)
 				return;
 
 			Drawing drawingComponent = (Drawing)pActiveComponent;
@@ -132,10 +132,10 @@ namespace fenmeLin
 
 				foreach(Manifold.Interop.Object o in oset)
 				{
-					if(o.Type == ObjectType.objPoint || o.Type == ObjectType.ObjectTypeArea)
+					if(o.Type == ObjectType.ObjectPoint || o.Type == ObjectType.ObjectArea)
 					{
 						Manifold.Interop.Point p = o.Geom.Center;
-						double val = double.Parse(o.Record._GetData(cbxMoranVariable.Text).ToString());
+						double val = double.Parse(o.Record.get_Data(cbxMoranVariable.Text).ToString());
 						mi.AddSample((double)p.X, (double)p.Y, val);
 					}
 				}
@@ -191,7 +191,7 @@ namespace fenmeLin
 								}
 								else
 								{
-									val = double.Parse(r._GetDataByIndex(j).ToString());
+									val = double.Parse(r.get_Data(j).ToString());
 
 									if(mi.SpatialRelationship == Moran.MoranSpatialRelationship.msrInverseDistance ||
 										mi.SpatialRelationship == Moran.MoranSpatialRelationship.msrInverseDistanceSquared ||
@@ -343,7 +343,7 @@ namespace fenmeLin
 
 			foreach(Manifold.Interop.Component c in pCompset)
 			{
-				if(c.Type == ComponentType.cmpSurface)
+				if(c.Type == ComponentType.ComponentSurface)
 				{
 					lbGDALExport.Items.Add(c.Name);
 				}
@@ -621,7 +621,7 @@ namespace fenmeLin
 
 				if(rec.IsSelected() || cbxLineLabelerScope.SelectedIndex == (int)enumLLScope.LLSWhole)
 				{
-					double lengthworld = (double)rec._GetData("Length (I)");
+					double lengthworld = (double)rec.get_Data("Length (I)");
 
 					iLabelCount++;
 
@@ -643,13 +643,13 @@ namespace fenmeLin
 					double sizeXWorld = sf.Width * screenToWorldScaleX;
 					double sizeYWorld = sf.Height * screenToWorldScaleY;
 
-					lblLineLabelerProgress.Text = string.Format("Processing {0} ({1}/{2})", rec._GetDataText("OriginalLabelText"), iLabelCount, iLabelCountAll);
+					lblLineLabelerProgress.Text = string.Format("Processing {0} ({1}/{2})", rec.get_DataText("OriginalLabelText"), iLabelCount, iLabelCountAll);
 
 					// Estimate method
 					while((sizeXWorld * correctionfactor) < lengthworld)
 					{
-						int CharCount = (int)rec._GetData("CharacterCount");
-						rec._PutData("CharacterCount", CharCount + 1);
+						int CharCount = (int)rec.get_Data("CharacterCount");
+						rec.set_Data("CharacterCount", CharCount + 1);
 						LineLabelerComputeString(rec);
 
 						sf = tm.MeasureString(l.Text, font);
@@ -657,11 +657,11 @@ namespace fenmeLin
 						sizeYWorld = sf.Height * screenToWorldScaleY;
 					}
 
-					int CharCountAfter = (int)rec._GetData("CharacterCount");
+					int CharCountAfter = (int)rec.get_Data("CharacterCount");
 
 					if(CharCountAfter > 0)
 					{
-						rec._PutData("CharacterCount", CharCountAfter - 1);
+						rec.set_Data("CharacterCount", CharCountAfter - 1);
 						LineLabelerComputeString(rec);
 					}
 				}
@@ -728,12 +728,12 @@ namespace fenmeLin
 			{
 				Record r = o.Record;
 
-				int Offset = (int)r._GetData("CharacterOffset") - 1;
+				int Offset = (int)r.get_Data("CharacterOffset") - 1;
 
 				if(Offset < 0)
 					Offset = 0;
 
-				r._PutData("CharacterOffset", Offset);
+				r.set_Data("CharacterOffset", Offset);
 
 				LineLabelerComputeString(r);
 			}
@@ -752,12 +752,12 @@ namespace fenmeLin
 			{
 				Record r = o.Record;
 
-				int Offset = (int)r._GetData("CharacterCount") - 1;
+				int Offset = (int)r.get_Data("CharacterCount") - 1;
 
 				if(Offset < 0)
 					Offset = 0;
 
-				r._PutData("CharacterCount", Offset);
+				r.set_Data("CharacterCount", Offset);
 
 				LineLabelerComputeString(r);
 			}
@@ -776,9 +776,9 @@ namespace fenmeLin
 			{
 				Record r = o.Record;
 
-				int Offset = (int)r._GetData("CharacterOffset") + 1;
+				int Offset = (int)r.get_Data("CharacterOffset") + 1;
 
-				r._PutData("CharacterOffset", Offset);
+				r.set_Data("CharacterOffset", Offset);
 
 				LineLabelerComputeString(r);
 			}
@@ -797,9 +797,9 @@ namespace fenmeLin
 			{
 				Record r = o.Record;
 
-				int CharCount = (int)r._GetData("CharacterCount") + 1;
+				int CharCount = (int)r.get_Data("CharacterCount") + 1;
 
-				r._PutData("CharacterCount", CharCount);
+				r.set_Data("CharacterCount", CharCount);
 
 				LineLabelerComputeString(r);
 			}

@@ -88,7 +88,7 @@ namespace fenmeLin
         void SimplifyExecute()
         {
             var minQue = new VelviDor.PriorityQueue.PriorityQueue<Triangle>();
-            if (pActiveComponent == null || pActiveComponent.Type != ComponentType.CompTypeDrawing)
+            if (pActiveComponent == null || pActiveComponent.Type != ComponentType.ComponentDrawing)
             {
             
                 MessageBox.Show("This function operates on drawings only.", "Error");
@@ -118,7 +118,7 @@ namespace fenmeLin
                 foreach (Manifold.Interop.Object o in objs)
                 {
                     InformUser($"Processing {i} / {objs.Count}");
-                    if(o.Type == ObjectType.ObjectTypeArea || o.Type == ObjectType.ObjectTypeLine)
+                    if(o.Type == ObjectType.ObjectArea || o.Type == ObjectType.ObjectLine)
                     {
                         SimplifyObject(o);
                     }

@@ -209,7 +209,7 @@ namespace fenmeLin
                         lblActiveComponent.Text = "Active component: " + pActiveComponent.Name;
                         lblActiveWindow.Text = "Active window: " + pActiveWindow.Component.Name;
 
-                        if (pActiveComponent.Type == ComponentType.cmpDrawing)
+                        if (pActiveComponent.Type == ComponentType.ComponentDrawing)
                         {
                             FillKDEWeightVarList();
                             FillColVarList();
@@ -245,7 +245,7 @@ namespace fenmeLin
                 if (pCompset == null) return;
                 foreach (Component cmp in pCompset)
                 {
-                    if (cmp.Type == ComponentType.cmpSurface) cbxPVCSurface.Items.Add(cmp.Name);
+                    if (cmp.Type == ComponentType.ComponentSurface) cbxPVCSurface.Items.Add(cmp.Name);
                 } 
                 if (cbxPVCSurface.Items.Count > 0) cbxPVCSurface.SelectedIndex = 0;
             }
@@ -363,7 +363,7 @@ namespace fenmeLin
                 pPointSet = pApp.NewPointSet();
                 pPointSet.Add(pPoint);
 
-                pGeom = pApp.NewGeom(GeomType.geomPoints, pPoint);
+                pGeom = pApp.NewGeom(GeomType.GeomPoint, pPoint);
                 drw.ObjectSet.Add(pGeom);
 
             }
@@ -380,7 +380,7 @@ namespace fenmeLin
             }
             private void btnCreateDispersePoints_Click(object sender, EventArgs e)
             {
-                if (pActiveComponent == null || pActiveComponent.Type != ComponentType.cmpDrawing)
+                if (pActiveComponent == null || pActiveComponent.Type != ComponentType.ComponentDrawing)
                 {
                     MessageBox.Show("Wrong component. This function operates only on drawings.", "Error");
                     return;
@@ -407,7 +407,7 @@ namespace fenmeLin
 
                 foreach (Manifold.Interop.Object pInputObject in pDrwInput.ObjectSet)
                 {
-                    if (pInputObject.Type == ObjectType.objPoints)
+                    if (pInputObject.Type == ObjectType.ObjectPoint)
                     {
                         pInputGeom = pInputObject.Geom;
                         pInputBranchSet = pInputGeom.BranchSet;
@@ -421,7 +421,7 @@ namespace fenmeLin
 
             private void btnConverToRDS_Click(object sender, EventArgs e)
             {
-                if (pActiveComponent == null || pActiveComponent.Type != ComponentType.cmpDrawing)
+                if (pActiveComponent == null || pActiveComponent.Type != ComponentType.ComponentDrawing)
                 {
                     MessageBox.Show("Wrong component. This function operates only on drawings.", "Error");
                     return;
@@ -532,7 +532,7 @@ namespace fenmeLin
             {
 
                 IImport pImport = pDoc.NewImport("GRD");
-                pImport.Import(sFileName, ConvertPrompt.convpromptNo, false);
+                pImport.Import(sFileName, ConvertPrompt.PromptNone, false);
 
             }
 
@@ -547,7 +547,7 @@ namespace fenmeLin
 
 
 
-                if (pActiveComponent == null || pActiveComponent.Type != ComponentType.cmpDrawing)
+                if (pActiveComponent == null || pActiveComponent.Type != ComponentType.ComponentDrawing)
                 {
                     MessageBox.Show("Wrong component. This function operates only on drawings.", "Error");
                     return;
@@ -610,7 +610,7 @@ namespace fenmeLin
                     foreach (Manifold.Interop.Object pObj in pObjSet)
                     {
 
-                        if (pObj.Type == ObjectType.objPoints)
+                        if (pObj.Type == ObjectType.ObjectPoint)
                         {
                             Point pPoint = pObj.Geom.Center;
 
@@ -618,7 +618,7 @@ namespace fenmeLin
 
                                 dWeight = 1;
                             else
-                                double.TryParse(pObj.Record._GetDataText(cbxWeightVar.Text), out dWeight);
+                                double.TryParse(pObj.Record.get_DataText(cbxWeightVar.Text), out dWeight);
                             sWeightVarName = cbxWeightVar.Text;
 
 

@@ -24,7 +24,7 @@ namespace Manifold.Interop
             @"group\s+by\s+\[G1\]\.\[X \(I\)\]\s*,\s*CStr\(\[G1\]\.\[ID\]\)\s+pivot\s+\[G2\]\.\[ID\]\s+in\s*\(((\s*""[^""]*""\s*,?)*)\)\s*$",
             RegexOptions.IgnoreCase);
 
-        internal Query(Document document, string name) : base(document, name, ComponentType.ctQuery) { }
+        internal Query(Document document, string name) : base(document, name, ComponentType.ComponentQuery) { }
 
         public string Text { get; set; } = "";
         public Table Table { get; private set; }
@@ -41,7 +41,7 @@ namespace Manifold.Interop
                 throw new NotSupportedException("The stand-in does not serve this query: " + Text);
             Match match = Parse();
             List<Record> rows = drawing.OwnedTable.RecordSet.Where(r => !match.Groups[3].Success || r.Selected)
-                .OrderBy(r => (double)r._GetData("X (I)")).ThenBy(r => (int)r._GetData("ID")).ToList();
+                .OrderBy(r => (double)r.get_Data("X (I)")).ThenBy(r => (int)r.get_Data("ID")).ToList();
             Table = new Table(Document, Name);
             if (match.Groups[4].Success)
                 RunAdjacency(match, rows);
@@ -50,7 +50,7 @@ namespace Manifold.Interop
                 Column column = drawing.OwnedTable.ColumnSet[match.Groups[1].Value];
                 Table.ColumnSet.Add(new Column { Name = column.Name, Type = column.Type });
                 foreach (Record row in rows)
-                    AddRow(row._GetData(column.Name));
+                    AddRow(row.get_Data(column.Name));
             }
         }
 
@@ -62,8 +62,8 @@ namespace Manifold.Interop
                 Table.ColumnSet.Add(new Column { Name = id, Type = ColumnType.ctInteger });
             // A row for each object that touches another, grouped (so ordered) by X and the ID as text; a cell
             // where it touches no object of that ID is empty.
-            foreach (Record o in objects.Where(o => objects.Any(b => Touches(o, b))).OrderBy(o => (double)o._GetData("X (I)")).ThenBy(o => o._GetDataText("ID"), StringComparer.Ordinal))
-                AddRow(new object[] { o._GetDataText("ID") }.Concat(ids.Select(id => objects.Any(b => b._GetDataText("ID") == id && Touches(o, b)) ? (object)1 : null)).ToArray());
+            foreach (Record o in objects.Where(o => objects.Any(b => Touches(o, b))).OrderBy(o => (double)o.get_Data("X (I)")).ThenBy(o => o.get_DataText("ID"), StringComparer.Ordinal))
+                AddRow(new object[] { o.get_DataText("ID") }.Concat(ids.Select(id => objects.Any(b => b.get_DataText("ID") == id && Touches(o, b)) ? (object)1 : null)).ToArray());
         }
 
         static bool Touches(Record a, Record b) =>
@@ -73,7 +73,7 @@ namespace Manifold.Interop
         {
             Record record = new Record(Table);
             for (int i = 0; i < values.Length; i++)
-                record._PutData(Table.ColumnSet[i].Name, values[i]);
+                record.set_Data(Table.ColumnSet[i].Name, values[i]);
             Table.RecordSet.Items.Add(record);
         }
     }
@@ -135,7 +135,7 @@ namespace Manifold.Interop
 
         public void ReverseLines(Component drawing, ObjectSet objects)
         {
-            foreach (Object o in objects.Where(o => o.Type == ObjectType.ObjectTypeLine))
+            foreach (Object o in objects.Where(o => o.Type == ObjectType.ObjectLine))
                 foreach (Branch branch in o.Geom.BranchSet)
                     branch.PointSet.Items.Reverse();
         }

@@ -8,11 +8,11 @@ using System.Linq;
 
 namespace Manifold.Interop
 {
-    public enum ComponentType { ctDrawing = 1, cmpDrawing = 1, CompTypeDrawing = 1, cmpSurface = 2, ctTable = 3, ctQuery = 4, ctLabels = 5 }
-    public enum ObjectType { objPoint = 1, objPoints = 1, ObjectTypeLine = 2, ObjectTypeArea = 3 }
-    public enum GeomType { geomPoints = 1, geomPolylines = 2, geomAreas = 3 }
+    public enum ComponentType { ComponentDrawing = 1, ComponentSurface = 2, ComponentTable = 3, ComponentQuery = 4, ComponentLabels = 5 }
+    public enum ObjectType { ObjectPoint = 1, ObjectLine = 2, ObjectArea = 3 }
+    public enum GeomType { GeomPoint = 1, GeomLine = 2, GeomArea = 3 }
     public enum ColumnType { ctInteger, ctDouble, ctString, ctDateTime, ctBoolean }
-    public enum ConvertPrompt { convpromptNo, convertPromptMinimal }
+    public enum ConvertPrompt { PromptNone, convertPromptMinimal }
     public enum ValueType { ValueTypeBit, ValueTypeInt8, ValueTypeInt16, ValueTypeInt32, ValueTypeInt64, ValueTypeUInt8, ValueTypeUInt16, ValueTypeUInt32, ValueTypeUInt64, ValueTypeFloat32, ValueTypeFloat64 }
 
     public class ItemSet<T> : IEnumerable<T>
@@ -118,7 +118,7 @@ namespace Manifold.Interop
 
     public class Drawing : Component, IDrawing
     {
-        internal Drawing(Document document, string name, CoordinateSystem coordinateSystem) : base(document, name, ComponentType.ctDrawing)
+        internal Drawing(Document document, string name, CoordinateSystem coordinateSystem) : base(document, name, ComponentType.ComponentDrawing)
         {
             CoordinateSystem = coordinateSystem;
             OwnedTable = new Table(document, name + " Table");
@@ -139,7 +139,7 @@ namespace Manifold.Interop
     {
         internal readonly double[,] Cells;
 
-        internal Surface(Document document, string name, int width, int height) : base(document, name, ComponentType.cmpSurface)
+        internal Surface(Document document, string name, int width, int height) : base(document, name, ComponentType.ComponentSurface)
         {
             Cells = new double[width, height];
             CoordinateSystem = new CoordinateSystem("Irrelevant");
@@ -156,7 +156,7 @@ namespace Manifold.Interop
 
     public class Labels : Component
     {
-        internal Labels(Document document, string name, Drawing owner) : base(document, name, ComponentType.ctLabels) { Owner = owner; }
+        internal Labels(Document document, string name, Drawing owner) : base(document, name, ComponentType.ComponentLabels) { Owner = owner; }
         public Component Owner { get; }
         public LabelSet LabelSet { get; } = new LabelSet();
         public string Text { get; set; } = "";
@@ -178,7 +178,7 @@ namespace Manifold.Interop
 
     public class Table : Component
     {
-        internal Table(Document document, string name) : base(document, name, ComponentType.ctTable) { }
+        internal Table(Document document, string name) : base(document, name, ComponentType.ComponentTable) { }
         public ColumnSet ColumnSet { get; } = new ColumnSet();
         public RecordSet RecordSet { get; } = new RecordSet();
     }
@@ -216,15 +216,15 @@ namespace Manifold.Interop
 
         public object this[string name]
         {
-            get => _GetData(name);
-            set => _PutData(name, value);
+            get => get_Data(name);
+            set => set_Data(name, value);
         }
 
         public bool IsSelected() => Selected;
-        public string _GetDataText(string name) => Convert.ToString(_GetData(name));
-        public object _GetDataByIndex(int index) => _GetData(table.ColumnSet[index].Name);
+        public string get_DataText(string name) => Convert.ToString(get_Data(name));
+        public object get_Data(int index) => get_Data(table.ColumnSet[index].Name);
 
-        public object _GetData(string name)
+        public object get_Data(string name)
         {
             Column column = table.ColumnSet[name];
             if (Object != null && column.Name == "X (I)")
@@ -237,7 +237,7 @@ namespace Manifold.Interop
             return values.TryGetValue(column.Name, out value) ? value : null;
         }
 
-        public void _PutData(string name, object value)
+        public void set_Data(string name, object value)
         {
             Column column = table.ColumnSet[name];
             if (Object != null && column.Name == "Selection (I)")
@@ -259,15 +259,15 @@ namespace Manifold.Interop
             Items.AddRange(drawing.OwnedTable.RecordSet.Where(scope).Select(r => r.Object));
         }
 
-        public int CountPoints => Items.Count(o => o.Type == ObjectType.objPoint);
-        public int CountLines => Items.Count(o => o.Type == ObjectType.ObjectTypeLine);
-        public int CountAreas => Items.Count(o => o.Type == ObjectType.ObjectTypeArea);
+        public int CountPoints => Items.Count(o => o.Type == ObjectType.ObjectPoint);
+        public int CountLines => Items.Count(o => o.Type == ObjectType.ObjectLine);
+        public int CountAreas => Items.Count(o => o.Type == ObjectType.ObjectArea);
 
         public void Add(Geom geom)
         {
             RecordSet records = drawing.OwnedTable.RecordSet;
             Record record = new Record(drawing.OwnedTable);
-            record._PutData("ID", records.Count + 1);
+            record.set_Data("ID", records.Count + 1);
             record.Object = new Object { Geom = geom, Record = record };
             records.Items.Add(record);
             Items.Add(record.Object);

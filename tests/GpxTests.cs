@@ -37,8 +37,8 @@ namespace melsaviaTools.Tests
                 Assert.Equal((5.1, 52.1), (waypoints[0].Geom.Center.X, waypoints[0].Geom.Center.Y));
 
                 Manifold.Interop.Object[] tracks = host.Drawing("Tracks").ObjectSet.ToArray();
-                Assert.Equal(5, tracks.Count(o => o.Type == ObjectType.objPoint));
-                Assert.Equal(new object[] { "Morning", "Morning" }, tracks.Where(o => o.Type == ObjectType.ObjectTypeLine).Select(o => o.Record["Name"]));
+                Assert.Equal(5, tracks.Count(o => o.Type == ObjectType.ObjectPoint));
+                Assert.Equal(new object[] { "Morning", "Morning" }, tracks.Where(o => o.Type == ObjectType.ObjectLine).Select(o => o.Record["Name"]));
                 Assert.Equal(1.0, tracks[0].Record["Elevation"]);
                 Assert.Null(host.Doc.ComponentSet["Routes"]);
             }

@@ -94,7 +94,7 @@ namespace ManifoldHost
                 foreach (Column column in columns)
                     table.Columns.Add(column.Name);
                 foreach (Record record in drawing.OwnedTable.RecordSet)
-                    table.Rows.Add(columns.Select(c => (object)record._GetDataText(c.Name)).ToArray());
+                    table.Rows.Add(columns.Select(c => (object)record.get_DataText(c.Name)).ToArray());
                 text += string.Join("|", columns.Select(c => c.Name)) + string.Join("|", table.Rows.Cast<DataRow>().SelectMany(r => r.ItemArray));
             }
             if (text == shown)
@@ -131,7 +131,7 @@ namespace ManifoldHost
                         points.Add(app.NewPoint(double.Parse(xy[0], inv), double.Parse(xy[1], inv)));
                     }
                     string type = (string)o.Attribute("type");
-                    drawing.ObjectSet.Add(app.NewGeom(type == "area" ? GeomType.geomAreas : type == "line" ? GeomType.geomPolylines : GeomType.geomPoints, points));
+                    drawing.ObjectSet.Add(app.NewGeom(type == "area" ? GeomType.GeomArea : type == "line" ? GeomType.GeomLine : GeomType.GeomPoint, points));
                     Record record = table.RecordSet[table.RecordSet.Count - 1];
                     foreach (XAttribute a in o.Attributes().Where(a => a.Name != "type"))
                         record[a.Name == "selected" ? "Selection (I)" : a.Name.LocalName] = a.Value;
