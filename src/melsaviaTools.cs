@@ -511,7 +511,7 @@ namespace fenmeLin
 			}
 			if (cbxLineLabelerComponent.Items.Count>0)
 				cbxLineLabelerComponent.SelectedIndex=0;
-			cbxLineLabelerScope.SelectedIndex=1;
+			cbxLineLabelerScope.SelectedIndex=(int)enumLLScope.LLSSelection;
 		}
 
 		private string RotatedString(string s, int offset)
@@ -610,7 +610,7 @@ namespace fenmeLin
 			Query q = pDoc.NewQuery("__tmp__", false);
 			try
 			{
-				q.Text=string.Format("UPDATE [{0}] SET [{1}] = {2} {3}", t.Name, "CharacterOffset", 0, cbxLineLabelerScope.SelectedIndex==1 ? "WHERE [Selection (I)] = true" : "");
+				q.Text=string.Format("UPDATE [{0}] SET [{1}] = {2} {3}", t.Name, "CharacterOffset", 0, cbxLineLabelerScope.SelectedIndex==(int)enumLLScope.LLSSelection ? "WHERE [Selection (I)] = true" : "");
 				q.RunEx(true);
 			}
 			finally
@@ -625,7 +625,7 @@ namespace fenmeLin
 			Query q = pDoc.NewQuery("__tmp__", false);
 			try
 			{
-				q.Text=string.Format("UPDATE [{0}] SET [{1}] = {2} {3}", t.Name, "CharacterCount", 0, cbxLineLabelerScope.SelectedIndex==1 ? "WHERE [Selection (I)] = true" : "");
+				q.Text=string.Format("UPDATE [{0}] SET [{1}] = {2} {3}", t.Name, "CharacterCount", 0, cbxLineLabelerScope.SelectedIndex==(int)enumLLScope.LLSSelection ? "WHERE [Selection (I)] = true" : "");
 				q.RunEx(true);
 			}
 			finally

@@ -60,33 +60,28 @@ namespace fenmeLin
 		{
 			switch(cbxMoranSpatialRelationship.SelectedIndex)
 			{
-				case 0:
-					// msrInverseDistance
+				case (int)Moran.MoranSpatialRelationship.msrInverseDistance:
 					lblMoranSpatialRelationshipInfo.Text = "All features impact/influence all other features, but the farther away something is, the smaller the impact it has.";
 					break;
 
-				case 1:
-					// msrInverseDistanceSquared
+				case (int)Moran.MoranSpatialRelationship.msrInverseDistanceSquared:
 					lblMoranSpatialRelationshipInfo.Text = "Same as Inverse Distance except that the slope is sharper so influence drops off more quickly and only a target feature's closest neighbors will exert substantial influence in computations for that feature.";
 					break;
 
-				case 2:
-					// msrFixedDistance
+				case (int)Moran.MoranSpatialRelationship.msrFixedDistance:
 					lblMoranSpatialRelationshipInfo.Text = "Each feature is analyzed within the context of those neighboring features within some specified critical distance. Features outside the critical distance of a target feature do not influence calculations for that feature.";
 					break;
 
-				case 3:
-					// msrZoneOfIndifference
+				case (int)Moran.MoranSpatialRelationship.msrZoneOfIndifference:
 					lblMoranSpatialRelationshipInfo.Text = "Features within the specified critical distance of a target feature are included in analyses for that feature. Once the critical distance is exceeded, the level of impact quickly drops off.";
 					break;
 
-				case 4:
-					// msrContiguity
+				case (int)Moran.MoranSpatialRelationship.msrContiguity:
 					lblMoranSpatialRelationshipInfo.Text = "The neighbors of each feature are only those with which the feature shares a boundary. All other features have no influence on computations.";
 					break;
 			}
 
-			nudMoranDistanceBand.Enabled = (cbxMoranSpatialRelationship.SelectedIndex < 4);
+			nudMoranDistanceBand.Enabled = (cbxMoranSpatialRelationship.SelectedIndex < (int)Moran.MoranSpatialRelationship.msrContiguity);
 		}
 
 		void btnMoranCalculate_Click(object sender, EventArgs e)
@@ -168,7 +163,7 @@ namespace fenmeLin
                             PIVOT finish
                 "
                     , drawingComponent.Name
-                    , (cbxMoranDistanceMethod.SelectedIndex == 0 ? "euclidean" : "manhattan")
+                    , (cbxMoranDistanceMethod.SelectedIndex == (int)Moran.MoranDistanceMethod.mdmEuclidean ? "euclidean" : "manhattan")
                 );
 
 					q.RunEx(true);
@@ -380,7 +375,7 @@ namespace fenmeLin
 				case "ValueTypeInt16":     // 16 bit signed integer
 					gdalType = "Int16";
 					gdalBytes = 2;
-					missingvalue = ((short)(-32768)).ToString();
+					missingvalue = short.MinValue.ToString();
 					break;
 
 				// Integer Spalte 32
@@ -404,7 +399,7 @@ namespace fenmeLin
 				case "ValueTypeUInt16":    // 16 bit unsigned integer
 					gdalType = "UInt16";
 					gdalBytes = 2;
-					missingvalue = ((ushort)(65535)).ToString();
+					missingvalue = ushort.MaxValue.ToString();
 					break;
 
 				// Integer Spalte 32
@@ -422,7 +417,7 @@ namespace fenmeLin
 				case "ValueTypeUInt8":    // 8 bit unsigned integer
 					gdalType = "Byte";
 					gdalBytes = 1;
-					missingvalue = ((byte)(255)).ToString();
+					missingvalue = byte.MaxValue.ToString();
 					break;
 				default:
 					break;

@@ -501,7 +501,7 @@ namespace fenmeLin
                 InitMoran();
 
                 cbxSimplifyScope.SelectedIndex = 0;
-                cbxLineLabelerScope.SelectedIndex = 1;
+                cbxLineLabelerScope.SelectedIndex = (int)enumLLScope.LLSSelection;
 
                 usage.logUsage();
                 this.lblVersion.Text = string.Format("Version {0}", AssemblyVersion);
