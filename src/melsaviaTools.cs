@@ -102,14 +102,12 @@ namespace fenmeLin
 				{
 					InformUser("Applying the solution...");
 					// write results to the table
-					int qrs = 0;
 					foreach (Manifold.Interop.Object o in pObjectSet)
 					{
 						Record rc = o.Record;
 						int oin = int.Parse(rc.get_DataText("ID"));
 						int rcidx = colidlookup.IndexOf(oin);
 						rc.set_Data(cbxColVar.Text, pColMap.mapColors[rcidx]);
-						qrs++;
 					}
 				}
 				else
@@ -176,7 +174,6 @@ namespace fenmeLin
                     {
                         PointSet pPointSet = pApp.NewPointSet();
                         Manifold.Interop.Point p = pApp.NewPoint((double)wpt.lon, (double)wpt.lat);
-                        pPointSet = pApp.NewPointSet();
                         pPointSet.Add(p);
                         Geom pGeom = pApp.NewGeom(GeomType.GeomPoint, pPointSet);
                         pWayPointsDrawing.ObjectSet.Add(pGeom);
@@ -485,9 +482,8 @@ namespace fenmeLin
 
 		private void btnPayPal_Click(object sender, System.EventArgs e)
 		{
-			string URL = "";
 			string buttonID = "YOUR_PAYPAL_BUTTON_ID";
-			URL = URL + "https://www.paypal.com/cgi-bin/webscr?cmd=_s-xclick&hosted_button_id=" + buttonID;
+			string URL = "https://www.paypal.com/cgi-bin/webscr?cmd=_s-xclick&hosted_button_id=" + buttonID;
 			System.Diagnostics.Process.Start(URL);
 		}
 

@@ -131,7 +131,7 @@ namespace fenmeLin
 					{
 						Manifold.Interop.Point p = o.Geom.Center;
 						double val = double.Parse(o.Record.get_Data(cbxMoranVariable.Text).ToString());
-						mi.AddSample((double)p.X, (double)p.Y, val);
+						mi.AddSample(p.X, p.Y, val);
 					}
 				}
 
@@ -747,12 +747,12 @@ namespace fenmeLin
 			{
 				Record r = o.Record;
 
-				int Offset = (int)r.get_Data("CharacterCount") - 1;
+				int CharCount = (int)r.get_Data("CharacterCount") - 1;
 
-				if(Offset < 0)
-					Offset = 0;
+				if(CharCount < 0)
+					CharCount = 0;
 
-				r.set_Data("CharacterCount", Offset);
+				r.set_Data("CharacterCount", CharCount);
 
 				LineLabelerComputeString(r);
 			}

@@ -356,12 +356,9 @@ namespace fenmeLin
             private void AddPoint(ref Drawing drw, Point pnt)
             {
                 Point pPoint;
-                PointSet pPointSet;
                 Geom pGeom;
 
                 pPoint = pApp.NewPoint(pnt.X, pnt.Y);
-                pPointSet = pApp.NewPointSet();
-                pPointSet.Add(pPoint);
 
                 pGeom = pApp.NewGeom(GeomType.GeomPoint, pPoint);
                 drw.ObjectSet.Add(pGeom);
@@ -451,7 +448,7 @@ namespace fenmeLin
                     lblConverting.Text = string.Format("Processing object {0}/{1}", iWorking, objSet.Count);
                     lblConverting.Refresh();
 
-                    iBranchesWorked = 0; ;
+                    iBranchesWorked = 0;
 
                     foreach (Branch pInputBranch in pInputBranchSet)
                     {
@@ -515,16 +512,13 @@ namespace fenmeLin
 
             private string GetTempDir()
             {
-                string tempDir = System.IO.Path.GetTempPath();
-                return tempDir;
+                return System.IO.Path.GetTempPath();
 
             }
 
             private string GetTempFile()
             {
-                string sResult = string.Empty;
-                sResult = Guid.NewGuid().ToString();
-                return sResult;
+                return Guid.NewGuid().ToString();
 
             }
 

@@ -97,7 +97,6 @@ namespace ConvertWGS2RD
             sinc = Math.Sin(atanc);
 
             phi = sb * Math.Cos(b0) * sinc + Math.Sin(b0) * cosc;
-            esq = phi;
             esq = phi * phi;
             psi = 1 - esq;
 
@@ -213,10 +212,10 @@ namespace ConvertWGS2RD
             double wgsladeg = wgsCoordinate.Longitude - 5;
 
             double bessellatitude = -96.862 - wgsphdeg * 11.714f - wgsladeg * 0.125;
-            double besselesquare = wgsphdeg * 0.329f - 37.902 - wgsladeg * 14.667;
+            double bessellongitude = wgsphdeg * 0.329f - 37.902 - wgsladeg * 14.667;
 
             result.phi = wgsCoordinate.Latitude - bessellatitude * 0.00001;
-            result.lambda = wgsCoordinate.Longitude - besselesquare * 0.00001;
+            result.lambda = wgsCoordinate.Longitude - bessellongitude * 0.00001;
 
             return result;
         }
